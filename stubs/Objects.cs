@@ -112,7 +112,7 @@ namespace UnityEngine
     {
         public GameObject gameObject;
 
-        internal override bool Gone { get { return gameObject != null && gameObject.destroyed; } }
+        internal override bool Gone { get { return gameObject is not null && gameObject.destroyed; } }
 
         public Transform transform { get { return gameObject.transform; } }
 
