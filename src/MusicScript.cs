@@ -75,9 +75,9 @@ public class MusicScript : MonoBehaviour {
 		}else{
 			//cambio canzone
 			Debug.Log("NUMERO ROUND " + numeroRound);
-			// Round is increased before it is used as an index, so track 1 follows track 0 and the
-			// index goes past the end once the playlist is exhausted.
-			numeroRound++;
+			// Round is increased before it is used as an index and wraps to the start of the
+			// playlist, so another track follows whenever one ends.
+			numeroRound = (numeroRound + 1) % listMusicShuffle.Length;
 			myAudioSource.clip = listMusicShuffle[numeroRound];
 			myAudioSource.Play();
 		}

@@ -204,4 +204,21 @@ public class GameTests
         Engine.Frame();
         Assert.Equal(new Vector3(10, 15, 100), Play.Get<Transform>("Target").position);
     }
+
+    [Fact]
+    public void MusicStartsWithTheFirstPlayerAndTracksFollowEachOther()
+    {
+        Play.Scena(1);
+        MusicScript music = Play.Get<MusicScript>("Camera1");
+        Assert.False(music.myBackgroundAudioSource.mute);
+        Engine.Run(1);
+        Assert.True(music.myBackgroundAudioSource.mute);
+        AudioClip first = music.myAudioSource.clip;
+        Assert.Contains(first, music.listMusic);
+        Assert.True(music.myAudioSource.isPlaying);
+        Engine.Run(first.length);
+        Assert.Contains(music.myAudioSource.clip, music.listMusic);
+        Assert.NotSame(first, music.myAudioSource.clip);
+        Assert.True(music.myAudioSource.isPlaying);
+    }
 }
