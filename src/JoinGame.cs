@@ -19,9 +19,9 @@ public class JoinGame : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Start (code 10) joins the player; pressing it again repeats the join and restarts the
-		// fade-out.
-		if (joystickPlayer.checkButton(playerId) == 10)
+		// Start (code 10) joins the player until the game is over; pressing it again repeats the
+		// join and restarts the fade-out.
+		if (!endGame && joystickPlayer.checkButton(playerId) == 10)
 		{
 			player.GetComponent<Shoot>().playing = true;
 			timer.GetComponent<Timer>().someoneIsPlaying = true;

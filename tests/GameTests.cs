@@ -176,6 +176,11 @@ public class GameTests
             Play.Get<Shoot>("Player" + i).score = scores[i - 1];
         Engine.Run(1);
         Assert.Equal(new[] { "1st!", "1st!", "3rd", "4th" }, new[] { 1, 2, 3, 4 }.Select(i => Play.Get<TextMesh>("HelperText" + i).text));
+        Engine.Press("Submit_Player2");
+        Engine.Run(1);
+        Assert.False(Play.Get<Shoot>("Player2").playing);
+        Assert.False(timer.someoneIsPlaying);
+        Assert.Equal("1st!", Play.Get<TextMesh>("HelperText2").text);
         Engine.Press("Submit");
         Engine.Frame();
         Assert.Equal("Menu", Application.loadedLevelName);
