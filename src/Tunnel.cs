@@ -26,9 +26,8 @@ public class Tunnel : MonoBehaviour
                 foreach (GameObject helper in colliderHelpers)
                 {
                     Bounds tmp= go.renderer.bounds;
-                    // Halving max scales the corner toward the world origin rather than shrinking
-                    // the box around its centre.
-                    tmp.max = tmp.max/2;
+                    // Halving the extents shrinks the box around its centre.
+                    tmp.extents = tmp.extents/2;
                     // Play is called on every frame of overlap, once per intersecting helper.
                     if (helper.renderer.bounds.Intersects(tmp))
                     {

@@ -125,6 +125,18 @@ namespace UnityEngine
             max = center + size * 0.5f;
         }
 
+        // Half the size; setting it keeps the centre.
+        public Vector3 extents
+        {
+            get { return (max + min * -1) * 0.5f; }
+            set
+            {
+                Vector3 center = (min + max) * 0.5f;
+                min = center + value * -1;
+                max = center + value;
+            }
+        }
+
         public bool Intersects(Bounds b)
         {
             return min.x <= b.max.x && max.x >= b.min.x && min.y <= b.max.y && max.y >= b.min.y

@@ -189,12 +189,14 @@ public class GameTests
     [Fact]
     public void AShipInAColliderHelperPlaysItsParticlesAndTunnelPiecesPass()
     {
-        Play.Scena(1);
-        ParticleSystem particles = Play.Get<ParticleSystem>("Player1");
+        Play.Scena(1, 4);
+        ParticleSystem particles = Play.Get<ParticleSystem>("Player1"), right = Play.Get<ParticleSystem>("Player4");
         Assert.False(particles.IsAlive());
         Engine.SetAxis("Horizontal_Player1", -1);
+        Engine.SetAxis("Horizontal_Player4", 1);
         Engine.Run(0.2f);
         Assert.True(particles.IsAlive());
+        Assert.True(right.IsAlive());
         Engine.Run(1.6f);
         Assert.Null(GameObject.Find("TunnelPiece1"));
         Assert.NotNull(GameObject.Find("TunnelPiece2"));
