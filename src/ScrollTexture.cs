@@ -17,9 +17,10 @@ public class ScrollTexture : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// Adds 0.5 to the vertical offset every frame, so scroll speed depends on frame rate.
-		renderer.material.mainTextureOffset =
-			new Vector2(renderer.material.mainTextureOffset.x, renderer.material.mainTextureOffset.y + 0.5f);
+		// Adds 0.5 to the vertical offset every frame, so scroll speed depends on frame rate. The
+		// shared material is scrolled, so no copy is made that the swap below would discard.
+		renderer.sharedMaterial.mainTextureOffset =
+			new Vector2(renderer.sharedMaterial.mainTextureOffset.x, renderer.sharedMaterial.mainTextureOffset.y + 0.5f);
 		// The material is swapped each frame to follow the spawner's colour; a colour outside 0..3
 		// sets it to null.
 		renderer.material = GetMaterial(enemySpawner.color);

@@ -167,6 +167,9 @@ namespace UnityEngine
     {
         public Material material;
 
+        // The stand-in makes no copy of a material when it is read, so this is the same slot.
+        public Material sharedMaterial { get { return material; } set { material = value; } }
+
         // The box centred on the position with the size of the scale.
         public Bounds bounds { get { return new Bounds(transform.position, transform.localScale); } }
     }
