@@ -129,12 +129,7 @@ namespace UnityEngine
         public Vector3 extents
         {
             get { return (max + min * -1) * 0.5f; }
-            set
-            {
-                Vector3 center = (min + max) * 0.5f;
-                min = center + value * -1;
-                max = center + value;
-            }
+            set { this = new Bounds((min + max) * 0.5f, value * 2); }
         }
 
         public bool Intersects(Bounds b)
