@@ -17,12 +17,10 @@ public class Enemy : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		GameObject player;
 		// Entries may be destroyed players, so each one is checked for null before its bounds are
 		// used.
-		foreach (object o in (IEnumerable) players)
+		foreach (GameObject player in (IEnumerable) players)
 		{
-			player = (GameObject) o;
 			if (player != null)
 				if (renderer.bounds.Intersects(player.renderer.bounds)){
 				// Perdi punteggio	

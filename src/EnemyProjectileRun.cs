@@ -13,12 +13,10 @@ public class EnemyProjectileRun : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		GameObject player;
 		// Has no break after a hit, so one projectile can hit and cost points to several
 		// overlapping players in the same frame.
-		foreach (object o in (IEnumerable) players)
+		foreach (GameObject player in (IEnumerable) players)
 		{
-			player = (GameObject) o;
 			if (player != null)
 				if (renderer.bounds.Intersects(player.renderer.bounds)){
 				// Perdi punteggio	

@@ -100,10 +100,8 @@ public class EnemySpawner : MonoBehaviour {
 		
 		// Recolours every live enemy tagged "Nemici" so all ships share the current target colour.
 		enemies = GameObject.FindGameObjectsWithTag("Nemici");
-		GameObject enemy;
-		foreach (object o in (IEnumerable) enemies)
+		foreach (GameObject enemy in (IEnumerable) enemies)
 		{
-			enemy = (GameObject) o;
 			if (enemy != null)
 			{
 				enemy.renderer.material = GetMaterial(color);

@@ -18,8 +18,8 @@ public class MusicScript : MonoBehaviour {
 	void Start (){
 		// The object needs at least two AudioSources; the first one is background audio and the
 		// second one plays the tracks.
-		myBackgroundAudioSource = (AudioSource) (((GameObject)gameObject).GetComponents (typeof(AudioSource))[0]);
-		myAudioSource = (AudioSource) (((GameObject)gameObject).GetComponents (typeof(AudioSource))[1]);
+		myBackgroundAudioSource = (AudioSource) gameObject.GetComponents (typeof(AudioSource))[0];
+		myAudioSource = (AudioSource) gameObject.GetComponents (typeof(AudioSource))[1];
 	}
 	
 	public void StartMusic() {

@@ -21,10 +21,8 @@ public class PowerUpScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		Bounds powerBounds = renderer.bounds;
-		GameObject player;
-		foreach (object o in (IEnumerable) players)
+		foreach (GameObject player in (IEnumerable) players)
 		{
-			player = (GameObject) o;
 			if (player != null)
 				if (powerBounds.Intersects(player.renderer.bounds)){
 				Destroy(gameObject);

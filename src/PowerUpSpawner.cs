@@ -49,8 +49,7 @@ public class PowerUpSpawner : MonoBehaviour
                 // maxX - 1, e.g. -49..53.
                 int x = Random.Range(minX, maxX);
                 int z = Random.Range(minY, maxY);
-                GameObject go;
-                go = (GameObject) Object.Instantiate(powerUpObj, new Vector3(x, z, transform.position.z), transform.rotation);
+                GameObject go = (GameObject) Object.Instantiate(powerUpObj, new Vector3(x, z, transform.position.z), transform.rotation);
                 float tmp = Random.Range(0f, 1f);
                 int color2;
                 // With the default threshold 0.3, about 30% of power-ups take the current colour;
@@ -87,20 +86,19 @@ public class PowerUpSpawner : MonoBehaviour
         /// </summary>
         public virtual Material GetMaterial(object c)
         {
-            object key = c;
-            if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(key, 0))
+            if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(c, 0))
             {
                 return navicellaRed;
             }
-            if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(key, 1))
+            if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(c, 1))
             {
                 return navicellaYellow;
             }
-            if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(key, 2))
+            if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(c, 2))
             {
                 return navicellaGreen;
             }
-            if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(key, 3))
+            if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(c, 3))
             {
                 return navicellaBlue;
             }

@@ -17,7 +17,7 @@ public class ProjectileRun : MonoBehaviour
 
     public virtual void Update()
     {
-		if (!(uneffective))
+		if (!uneffective)
 		{
 			foreach (GameObject go in (IEnumerable) enemies)
 			{

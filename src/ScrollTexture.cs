@@ -31,22 +31,22 @@ public class ScrollTexture : MonoBehaviour
     /// </summary>
     public virtual Material GetMaterial(object c)
     {
-        object key = c;
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(key, 0))
+        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(c, 0))
         {
             return navicellaRed;
         }
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(key, 1))
+        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(c, 1))
         {
             return navicellaYellow;
         }
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(key, 2))
+        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(c, 2))
         {
             return navicellaGreen;
         }
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(key, 3))
+        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(c, 3))
         {
             return navicellaBlue;
         }
         return null;
-    }}
+    }
+}

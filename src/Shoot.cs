@@ -107,10 +107,7 @@ public class Shoot : MonoBehaviour
             //Ammo
             if (ammo[enemySpawner.color] > ammoDecrease)
             {
-                GameObject go;
-                go =
-                    (GameObject)
-                    Object.Instantiate(projectile, transform.position, transform.rotation);
+                GameObject go = (GameObject) Object.Instantiate(projectile, transform.position, transform.rotation);
                 ((ProjectileRun) go.GetComponent(typeof(ProjectileRun))).spawnedFrom = gameObject;
                 // Every shot drains all four colours, not only the current one, each floored at 0.
                 for (int i = 0; i < 4; i++)
@@ -135,9 +132,7 @@ public class Shoot : MonoBehaviour
     /// </summary>
     public virtual void UsePowerUp(object col)
     {
-        int powerKey = powerUp;
-
-        switch (powerKey)
+        switch (powerUp)
         {
             case 0:
                 return;
@@ -145,8 +140,7 @@ public class Shoot : MonoBehaviour
                 /* Refil
                      * Refila tutte le chiamate AMMO su tutti i player con il colore dello spawner corrente
                      */
-                GameObject[] go;
-                go = GameObject.FindGameObjectsWithTag("EnemySpawners");
+                GameObject[] go = GameObject.FindGameObjectsWithTag("EnemySpawners");
                 foreach (GameObject go2 in go)
                 {
                     // Boo equality compares the boxed int colour with col by value.
@@ -171,24 +165,23 @@ public class Shoot : MonoBehaviour
     /// </summary>
     public virtual Material GetMaterial(object c)
     {
-        object key = c;
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(key, 0))
+        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(c, 0))
         {
             return navicellaRed;
         }
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(key, 1))
+        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(c, 1))
         {
             return navicellaYellow;
         }
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(key, 2))
+        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(c, 2))
         {
             return navicellaGreen;
         }
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(key, 3))
+        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(c, 3))
         {
             return navicellaBlue;
         }
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(key, 4))
+        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(c, 4))
         {
             return navicellaWhite;
         }

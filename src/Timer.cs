@@ -101,8 +101,7 @@ public class Timer : MonoBehaviour
                 }
                 Debug.Log("Cambio!!!");
                 
-                GameObject[] go;
-                go = GameObject.FindGameObjectsWithTag("EnemySpawners");
+                GameObject[] go = GameObject.FindGameObjectsWithTag("EnemySpawners");
                 foreach (GameObject g in go)
                 {
                     ((EnemySpawner)g.GetComponent(typeof(EnemySpawner))).ChangeColour(direction);
@@ -118,8 +117,7 @@ public class Timer : MonoBehaviour
         // Once set, endGame calls EndGame on every panel on each later tick.
         if (endGame)
         {
-            GameObject[] go;
-            go = GameObject.FindGameObjectsWithTag("Pannelli");
+            GameObject[] go = GameObject.FindGameObjectsWithTag("Pannelli");
             foreach (GameObject go2 in go)
             {
                 ((JoinGame)go2.GetComponent(typeof(JoinGame))).EndGame();
@@ -133,8 +131,7 @@ public class Timer : MonoBehaviour
     /// </summary>
     public virtual void IncreseDifficulty()
     {
-        GameObject[] go;
-        go = GameObject.FindGameObjectsWithTag("EnemySpawners");
+        GameObject[] go = GameObject.FindGameObjectsWithTag("EnemySpawners");
         foreach (GameObject go2 in go)
         {
             //velocita del nemico
