@@ -48,7 +48,7 @@ public class Shoot : MonoBehaviour
         joystickPlayer = new JoystickManager();
         // Firing runs on a fixed repeat from Start, so changing shootRate later has no effect.
         InvokeRepeating("ShootProjectile", 0, shootRate);
-        for (int i = 0; i < 4; i++)
+        for (int i = 0; i < ammo.Length; i++)
         {
             ammo[i] = startQty;
         }
@@ -110,7 +110,7 @@ public class Shoot : MonoBehaviour
                 GameObject go = (GameObject) Object.Instantiate(projectile, transform.position, transform.rotation);
                 ((ProjectileRun) go.GetComponent(typeof(ProjectileRun))).spawnedFrom = gameObject;
                 // Every shot drains all four colours, not only the current one, each floored at 0.
-                for (int i = 0; i < 4; i++)
+                for (int i = 0; i < ammo.Length; i++)
                 {
                     ammo[i] = ammo[i] - ammoDecrease;
                     if (ammo[i] < 0)

@@ -4,7 +4,7 @@ using UnityEngine;
 public class Timer : MonoBehaviour
 {
     /// <summary>
-    /// The timer assumes exactly 20 sections; Start and Tick index 0..19.
+    /// The sections of a round, emptied one a tick by Tick.
     /// </summary>
     public GameObject[] sezioni = new GameObject[20];
     public Material materialPieno;
@@ -28,7 +28,7 @@ public class Timer : MonoBehaviour
     {
         // One tick per second, so one round of 20 sections lasts 20 seconds.
         InvokeRepeating("Tick", 0, 1.0f);
-        for (int i = 0; i < 20; ++i)
+        for (int i = 0; i < sezioni.Length; ++i)
         {
             sezioni[i].renderer.material = materialPieno;
         }
@@ -51,7 +51,7 @@ public class Timer : MonoBehaviour
                 gameMusicIsPlaying = true;
                 ((MusicScript) GameObject.Find("Camera1").GetComponent(typeof(MusicScript))).StartMusic();
             }
-            // Each tick empties one section; the round ends when index reaches 20.
+            // Each tick empties one section; the round ends when all are empty.
             sezioni[index].renderer.material = materialVuoto;
             index++;
             //direction
@@ -84,7 +84,7 @@ public class Timer : MonoBehaviour
             }
             oldDirection = (string) direction;
 
-            if (index == 20)
+            if (index == sezioni.Length)
             {
                 
                 // With maxTurni 5 and turno starting at 1, the text shows 3, 2, 1, 0, and the
@@ -108,7 +108,7 @@ public class Timer : MonoBehaviour
                 }
 
                 index = 0;
-                for (int i = 0; i < 20; ++i)
+                for (int i = 0; i < sezioni.Length; ++i)
                 {
                     sezioni[i].renderer.material = materialPieno;
                 }
