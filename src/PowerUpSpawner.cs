@@ -33,11 +33,11 @@ public class PowerUpSpawner : MonoBehaviour
         public virtual void Start()
         {
             // First spawn after 1 second, then every 2.5 seconds; the call is by method name, so
-            // renaming SpawnEnemy silently stops spawning.
-            InvokeRepeating("SpawnEnemy", 1, 2.5f);
+            // renaming SpawnPowerUp silently stops spawning.
+            InvokeRepeating("SpawnPowerUp", 1, 2.5f);
         }
 
-        public virtual void SpawnEnemy()
+        public virtual void SpawnPowerUp()
         {
             
             // Spawning is gated on the Shoot component of the player assigned to the linked
@@ -48,22 +48,22 @@ public class PowerUpSpawner : MonoBehaviour
                 // The int overload of Random.Range excludes the maximum, so x runs from minX to
                 // maxX - 1, e.g. -49..53.
                 int x = Random.Range(minX, maxX);
-                int z = Random.Range(minY, maxY);
-                GameObject go = (GameObject) Object.Instantiate(powerUpObj, new Vector3(x, z, transform.position.z), transform.rotation);
+                int y = Random.Range(minY, maxY);
+                GameObject go = (GameObject) Object.Instantiate(powerUpObj, new Vector3(x, y, transform.position.z), transform.rotation);
                 float tmp = Random.Range(0f, 1f);
-                int color2;
+                int powerUpColor;
                 // With the default threshold 0.3, about 30% of power-ups take the current colour;
                 // the rest pick uniformly from 0..3, which can also land on it.
                 if(tmp <= colorProbTrsh){
-                    color2 = color;
+                    powerUpColor = color;
                 }
                 else {
                     // Int Random.Range(0, 4) yields 0..3, matching the four materials in
                     // GetMaterial.
-                    color2 = Random.Range(0, 4);
+                    powerUpColor = Random.Range(0, 4);
                 }
-                go.renderer.material = GetMaterial(color2);
-                ((PowerUpScript) go.GetComponent(typeof(PowerUpScript))).color = color2;
+                go.renderer.material = GetMaterial(powerUpColor);
+                ((PowerUpScript) go.GetComponent(typeof(PowerUpScript))).color = powerUpColor;
             }
         }
 
