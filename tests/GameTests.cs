@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job of Scena (../shared/DESIGN.md, "Jobs").
+// The game scene, Scena, driven as its players drive it: one test for each thing it does.
 public class GameTests
 {
     [Fact]
